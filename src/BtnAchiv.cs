@@ -1,0 +1,20 @@
+using UnityEngine;
+ 
+public class BtnAchiv : MonoBehaviour
+{
+    void OnMouseUp()
+    {
+        // Off at once so a second click cannot load the scene twice.
+        gameObject.collider2D.enabled = false;
+
+        Application.LoadLevel("Achivments");
+    }
+    void Start()
+    {        
+    }
+
+    void Update()
+    {
+
+    }
+}

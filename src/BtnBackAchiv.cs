@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class BtnBackAchiv : MonoBehaviour
+{
+    void OnMouseUp()
+    {
+        // Off at once so a second click cannot start a second scene load.
+        gameObject.collider2D.enabled = false;
+
+        Application.LoadLevel("Play");
+    }
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+
+    }
+}
