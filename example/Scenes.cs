@@ -1,0 +1,200 @@
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// The host's part for the Mode and Game scenes: the objects that the engine's scenes and prefabs
+/// would hold, with the scripts' fields wired. Art and sounds are blank placeholders.
+/// </summary>
+public static class Scenes
+{
+    public static void Register()
+    {
+        Engine.RegisterScene("Mode", Mode);
+        Engine.RegisterScene("Game", Game);
+        foreach (string kind in new[] { "Dog", "Cat", "Pig", "Cow", "Chicken", "Rabbit" })
+            Engine.RegisterPrefab("Prefabs/" + kind, () => Animal<AnimalClick>(kind, true));
+        Engine.RegisterPrefab("Prefabs/ChickenHelp", () => Animal<ChikenClickHelp>("ChickenHelp", false));
+        Engine.RegisterPrefab("Clock", Clock);
+        Engine.RegisterPrefab("Clock_help", ClockHelp);
+        Engine.RegisterPrefab("Seconds", () => Popup<Seconds>("Seconds"));
+        Engine.RegisterPrefab("Money", () => Popup<Money>("Money"));
+        Engine.RegisterPrefab("HelpGame", HelpGame);
+    }
+
+    public static void Mode()
+    {
+        new GameObject("Global").AddComponent<Global>();
+
+        ModeDlgEasy easy = Add<ModeDlgEasy>(Thing("DlgEasy", -3, 0, true));
+        easy.BestScore = Thing("EasyBest", -3, -1, false);
+        easy.gameScore = Text("EasyScore", -3, -1.5f, "", false);
+        Add<ModeBtnEasy>(Button("ModeBtnEasy", -3, 0, true, true));
+
+        ModeDlgNormal normal = Add<ModeDlgNormal>(Thing("DlgNormal", 0, 0, true));
+        normal.BestScore = Thing("NormalBest", 0, -1, false);
+        normal.gameScore = Text("NormalScore", 0, -1.5f, "", false);
+        normal.Collider = Button("ModeBtnNormal", 0, 0, false, false);
+        Add<ModeBtnNormal>(normal.Collider);
+
+        ModeDlgHard hard = Add<ModeDlgHard>(Thing("DlgHard", 3, 0, true));
+        hard.BestScore = Thing("HardBest", 3, -1, false);
+        hard.gameScore = Text("HardScore", 3, -1.5f, "", false);
+        hard.Collider = Button("ModeBtnHard", 3, 0, false, false);
+        Add<ModeBtnHard>(hard.Collider);
+
+        Add<ModeBtnBack>(Button("ModeBtnBack", -4, 3, true, true));
+    }
+
+    public static void Game()
+    {
+        TextMesh score = Text("GameScore", -3, 3, "00000", true);
+        TextMesh time = Text("GameTime", 3, 3, "01:04", true);
+        GameObject grayFon = Button("gray_fon", 0, 0, false, false);
+        GameObject complete = Thing("DlgComplete", 0, 0, false);
+        new GameObject("Group");
+
+        TimeCoundown timer = time.gameObject.AddComponent<TimeCoundown>();
+        timer.dialogGrayFonPause = grayFon;
+        timer.dialogGameComplete = complete;
+        GameManager manager = new GameObject("GameManager").AddComponent<GameManager>();
+        manager.gameScore = score.gameObject;
+        manager.gameTime = time.gameObject;
+
+        GameObject pause = Button("BtnPause", 4, 3, true, true);
+        GameObject dialog = Thing("DlgPause", 0, 0, false);
+        GameObject play = Button("PauseBtnPlay", -1, -1, false, false);
+        GameObject main = Button("PauseBtnMain", 0, -1, false, false);
+        GameObject restart = Button("PauseBtnRestart", 1, -1, false, false);
+        GameBtnPause pauseButton = Add<GameBtnPause>(pause);
+        pauseButton.dialogPause = dialog;
+        pauseButton.dialogGrayFonPause = grayFon;
+        pauseButton.dialogGameTime = time.gameObject;
+        GameDlgPause pauseDialog = dialog.AddComponent<GameDlgPause>();
+        pauseDialog.gamePauseBtnPlay = play;
+        pauseDialog.gamePauseBtnMain = main;
+        pauseDialog.gamePauseBtnRestart = restart;
+        GameDlgBtnPlay playButton = Add<GameDlgBtnPlay>(play);
+        playButton.dialogPause = dialog;
+        playButton.dialogGrayFonPause = grayFon;
+        playButton.dialogGameTime = time.gameObject;
+        playButton.gamePauseBtnPlay = play;
+        playButton.gamePauseBtnMain = main;
+        playButton.gamePauseBtnRestart = restart;
+        playButton.gameBtnPause = pause;
+        Add<GameDlgBtnMain>(main);
+        Add<GameBtnRestart>(restart);
+
+        complete.AddComponent<AudioSource>();
+        GameDlgComplete end = complete.AddComponent<GameDlgComplete>();
+        end.gameScore = score.gameObject;
+        end.gameCompleteScore = Text("CompleteScore", 0, 0.5f, "", false).gameObject;
+        end.gameCompleteBestScore = Text("CompleteBestScore", 0, -0.5f, "", false).gameObject;
+        end.gamePauseBtnMain = Button("CompleteBtnMain", -1, -2, false, false);
+        Add<GameDlgBtnMain>(end.gamePauseBtnMain);
+        end.gamePauseBtnRestart = Button("CompleteBtnRestart", 0, -2, false, false);
+        Add<GameBtnRestart>(end.gamePauseBtnRestart);
+        end.gamePauseBtnVideo = Button("BtnVideo", 1, -2, false, false);
+        end.gamePauseBtnVideo.AddComponent<BtnVideo>();
+        end.gameStar1 = Thing("Star1", -1, 1.5f, false);
+        end.gameStar2 = Thing("Star2", 0, 1.5f, false);
+        end.gameStar3 = Thing("Star3", 1, 1.5f, false);
+    }
+
+    /// <summary>
+    /// An animal that jumps and booms, with the events that its clips send.
+    /// </summary>
+    public static GameObject Animal<T>(string name, bool clickable) where T : MonoBehaviour
+    {
+        GameObject animal = Button(name, 0, 0, true, clickable);
+        animal.AddComponent<Animator>();
+        animal.AddComponent<AudioSource>();
+        animal.AddComponent<T>();
+        Clip.Add(animal, "Jump", 0.5f, "endJumpAnim");
+        Clip.Add(animal, "Boom", 0.5f, "destroyAnimal");
+        return animal;
+    }
+
+    /// <summary>
+    /// A rising label whose clip ends with destroyObject.
+    /// </summary>
+    public static GameObject Popup<T>(string name) where T : MonoBehaviour
+    {
+        GameObject popup = Thing(name, 0, 0, true);
+        popup.AddComponent<T>();
+        Clip.Add(popup, null, 1, "destroyObject");
+        return popup;
+    }
+
+    static GameObject Clock()
+    {
+        GameObject clock = Button("Clock", 0, 0, true, true);
+        clock.AddComponent<AudioSource>();
+        clock.AddComponent<Clock>();
+        Clip.Add(clock, null, 3, "DestroyClock");
+        return clock;
+    }
+
+    static GameObject ClockHelp()
+    {
+        GameObject clock = Button("Clock_help", 0, 0, true, true);
+        clock.AddComponent<AudioSource>();
+        clock.AddComponent<Clock_help>();
+        return clock;
+    }
+
+    static GameObject HelpGame()
+    {
+        GameObject help = Button("HelpGame", 0, 0, true, false);
+        help.AddComponent<HelpClose>();
+        GameObject hand = Thing("Hand", 0, 0, false);
+        hand.transform.parent = help.transform;
+        hand.AddComponent<Animator>().enabled = false;
+        hand.AddComponent<AudioSource>();
+        HelpHand helpHand = hand.AddComponent<HelpHand>();
+        helpHand.sprite1 = Thing("HandSprite1", -1, -0.5f, false);
+        helpHand.sprite2 = Thing("HandSprite2", 1, -0.5f, false);
+        helpHand.sprite3 = Thing("HandSprite3", -1, -0.5f, false);
+        helpHand.sprite1.transform.parent = helpHand.sprite2.transform.parent = helpHand.sprite3.transform.parent = hand.transform;
+        Clip.Add(hand, null, 1, "flash1", "flash2", "flash3", "endHelpF");
+        return help;
+    }
+
+    /// <summary>
+    /// A script with its sprites and sounds: blank placeholders named after their fields.
+    /// </summary>
+    public static T Add<T>(GameObject target) where T : MonoBehaviour
+    {
+        T script = target.AddComponent<T>();
+        foreach (FieldInfo field in typeof(T).GetFields())
+        {
+            if (field.FieldType == typeof(Sprite)) field.SetValue(script, new Sprite { name = field.Name });
+            if (field.FieldType == typeof(AudioClip)) field.SetValue(script, new AudioClip { name = field.Name });
+        }
+        return script;
+    }
+
+    public static GameObject Thing(string name, float x, float y, bool shown)
+    {
+        GameObject thing = new GameObject(name);
+        thing.transform.position = new Vector3(x, y, 0);
+        thing.AddComponent<SpriteRenderer>().enabled = shown;
+        return thing;
+    }
+
+    public static GameObject Button(string name, float x, float y, bool shown, bool clickable)
+    {
+        GameObject button = Thing(name, x, y, shown);
+        button.AddComponent<Collider2D>().enabled = clickable;
+        return button;
+    }
+
+    public static TextMesh Text(string name, float x, float y, string text, bool shown)
+    {
+        GameObject thing = new GameObject(name);
+        thing.transform.position = new Vector3(x, y, 0);
+        thing.AddComponent<MeshRenderer>().enabled = shown;
+        TextMesh mesh = thing.AddComponent<TextMesh>();
+        mesh.text = text;
+        return mesh;
+    }
+}
