@@ -55,12 +55,9 @@ public class AnimalClick : MonoBehaviour
             }
             else
             {
-                // Keeps the score as a padded digit string, so the text must always parse as an
-                // int. Example: "0090" gives 90, 90 / 10 > 0, so the prefix is "000" and the text
-                // becomes "000100".
-                gameScore.text = ((int.Parse(gameScore.text) / 1000) > 0 ? "0" : ((int.Parse(gameScore.text) / 100) > 0 ? "00" :
-                    (((int.Parse(gameScore.text) / 10) > 0 ? "000" : "000"))))
-                    + (int.Parse(gameScore.text) + 10).ToString();
+                // Keeps the score as a digit string padded to five digits, so the text must always
+                // parse as an int. Example: "00090" gives 90, and the text becomes "00100".
+                gameScore.text = (int.Parse(gameScore.text) + 10).ToString("00000");
                 audio.Play();
 
                 GetComponent<Animator>().SetBool("Boom", true);
@@ -88,12 +85,12 @@ public class AnimalClick : MonoBehaviour
 
                             // Each achievement adds 50 to a running total kept in PlayerPrefs, and
                             // that total is what goes to the portal as the score stat.
-                            PlayerPrefs.SetInt("faScoreLanmevia", PlayerPrefs.GetInt("faScoreLanmevia", 0) + 50);
+                            PlayerPrefs.SetInt("faScoreKiz10", PlayerPrefs.GetInt("faScoreKiz10", 0) + 50);
                             PlayerPrefs.Save();
                             // Runs through the host page's JavaScript, so it only has an effect in
                             // a browser build.
                             Application.ExternalCall("Kiz10API.submitAchievProgress", "cod3", 1);
-                            Application.ExternalCall("Kiz10API.submitStat", "score", PlayerPrefs.GetInt("faScoreLanmevia", 0));
+                            Application.ExternalCall("Kiz10API.submitStat", "score", PlayerPrefs.GetInt("faScoreKiz10", 0));
                         }
                         break;
                     case "Dog(Clone)":
@@ -104,10 +101,10 @@ public class AnimalClick : MonoBehaviour
                             PlayerPrefs.Save();
                             Instantiate(Resources.Load("Achiv/Activ/20_dogs"), new Vector3(4, -2.5f, -7), Quaternion.Euler(new Vector3(0, 0, 0)));
 
-                            PlayerPrefs.SetInt("faScoreLanmevia", PlayerPrefs.GetInt("faScoreLanmevia", 0) + 50);
+                            PlayerPrefs.SetInt("faScoreKiz10", PlayerPrefs.GetInt("faScoreKiz10", 0) + 50);
                             PlayerPrefs.Save();
                             Application.ExternalCall("Kiz10API.submitAchievProgress", "cod4", 1);
-                            Application.ExternalCall("Kiz10API.submitStat", "score", PlayerPrefs.GetInt("faScoreLanmevia", 0));
+                            Application.ExternalCall("Kiz10API.submitStat", "score", PlayerPrefs.GetInt("faScoreKiz10", 0));
                         }
                         break;
                     case "Cat(Clone)":
@@ -118,10 +115,10 @@ public class AnimalClick : MonoBehaviour
                             PlayerPrefs.Save();
                             Instantiate(Resources.Load("Achiv/Activ/20_cats"), new Vector3(4, -2.5f, -7), Quaternion.Euler(new Vector3(0, 0, 0)));
 
-                            PlayerPrefs.SetInt("faScoreLanmevia", PlayerPrefs.GetInt("faScoreLanmevia", 0) + 50);
+                            PlayerPrefs.SetInt("faScoreKiz10", PlayerPrefs.GetInt("faScoreKiz10", 0) + 50);
                             PlayerPrefs.Save();
                             Application.ExternalCall("Kiz10API.submitAchievProgress", "cod5", 1);
-                            Application.ExternalCall("Kiz10API.submitStat", "score", PlayerPrefs.GetInt("faScoreLanmevia", 0));
+                            Application.ExternalCall("Kiz10API.submitStat", "score", PlayerPrefs.GetInt("faScoreKiz10", 0));
                         }
                         break;
                     case "Pig(Clone)":
@@ -132,10 +129,10 @@ public class AnimalClick : MonoBehaviour
                             PlayerPrefs.Save();
                             Instantiate(Resources.Load("Achiv/Activ/20_pigs"), new Vector3(4, -2.5f, -7), Quaternion.Euler(new Vector3(0, 0, 0)));
 
-                            PlayerPrefs.SetInt("faScoreLanmevia", PlayerPrefs.GetInt("faScoreLanmevia", 0) + 50);
+                            PlayerPrefs.SetInt("faScoreKiz10", PlayerPrefs.GetInt("faScoreKiz10", 0) + 50);
                             PlayerPrefs.Save();
                             Application.ExternalCall("Kiz10API.submitAchievProgress", "cod7", 1);
-                            Application.ExternalCall("Kiz10API.submitStat", "score", PlayerPrefs.GetInt("faScoreLanmevia", 0));
+                            Application.ExternalCall("Kiz10API.submitStat", "score", PlayerPrefs.GetInt("faScoreKiz10", 0));
                         }       
                         break;
                     case "Cow(Clone)":
@@ -146,10 +143,10 @@ public class AnimalClick : MonoBehaviour
                             PlayerPrefs.Save();
                             Instantiate(Resources.Load("Achiv/Activ/20_cows"), new Vector3(4, -2.5f, -7), Quaternion.Euler(new Vector3(0, 0, 0)));
 
-                            PlayerPrefs.SetInt("faScoreLanmevia", PlayerPrefs.GetInt("faScoreLanmevia", 0) + 50);
+                            PlayerPrefs.SetInt("faScoreKiz10", PlayerPrefs.GetInt("faScoreKiz10", 0) + 50);
                             PlayerPrefs.Save();
                             Application.ExternalCall("Kiz10API.submitAchievProgress", "cod8", 1);
-                            Application.ExternalCall("Kiz10API.submitStat", "score", PlayerPrefs.GetInt("faScoreLanmevia", 0));
+                            Application.ExternalCall("Kiz10API.submitStat", "score", PlayerPrefs.GetInt("faScoreKiz10", 0));
                         }
                         break;
                     case "Chicken(Clone)":
@@ -160,10 +157,10 @@ public class AnimalClick : MonoBehaviour
                             PlayerPrefs.Save();
                             Instantiate(Resources.Load("Achiv/Activ/20_chiken"), new Vector3(4, -2.5f, -7), Quaternion.Euler(new Vector3(0, 0, 0)));
 
-                            PlayerPrefs.SetInt("faScoreLanmevia", PlayerPrefs.GetInt("faScoreLanmevia", 0) + 50);
+                            PlayerPrefs.SetInt("faScoreKiz10", PlayerPrefs.GetInt("faScoreKiz10", 0) + 50);
                             PlayerPrefs.Save();
                             Application.ExternalCall("Kiz10API.submitAchievProgress", "cod9", 1);
-                            Application.ExternalCall("Kiz10API.submitStat", "score", PlayerPrefs.GetInt("faScoreLanmevia", 0));
+                            Application.ExternalCall("Kiz10API.submitStat", "score", PlayerPrefs.GetInt("faScoreKiz10", 0));
                         }
                         break;
                 }

@@ -38,10 +38,10 @@ public class Clock : MonoBehaviour
             PlayerPrefs.Save();
             Instantiate(Resources.Load("Achiv/Activ/7_alarms"), new Vector3(4, -2.5f, -7), Quaternion.Euler(new Vector3(0, 0, 0)));
 
-            PlayerPrefs.SetInt("faScoreLanmevia", PlayerPrefs.GetInt("faScoreLanmevia", 0) + 50);
+            PlayerPrefs.SetInt("faScoreKiz10", PlayerPrefs.GetInt("faScoreKiz10", 0) + 50);
             PlayerPrefs.Save();
             Application.ExternalCall("Kiz10API.submitAchievProgress", "cod2", 1);
-            Application.ExternalCall("Kiz10API.submitStat", "score", PlayerPrefs.GetInt("faScoreLanmevia", 0));
+            Application.ExternalCall("Kiz10API.submitStat", "score", PlayerPrefs.GetInt("faScoreKiz10", 0));
         }
 
         // Stops the animation-driven timeout from destroying it a second time.

@@ -123,12 +123,11 @@ public class GameManagerMemory : MonoBehaviour {
 	} // Start
 
 	private void FillGameBoard(int numberPosition, int numberAnimals) {
-		// Builds 14 entries of animal ids 0–4 at indices 0–4 and 6–10, plus 0 and 1 at 12 and 13.
-		// Slots 5 and 11 stay 0 from array init, so ids 5 (rabbit) never appear. The method needs
-		// numberPosition at least 14.
+		// Builds 14 entries of animal ids 0–5 at indices 0–5 and 6–11, plus 0 and 1 at 12 and 13.
+		// The method needs numberPosition at least 14.
 		int[] fillGrid = new int[numberPosition];
 
-		for (int i = 0; i < 5; i++) {
+		for (int i = 0; i < 6; i++) {
 			fillGrid[i] = i;
 			fillGrid[i + 6] = i;
 		}
@@ -360,24 +359,9 @@ public class GameManagerMemory : MonoBehaviour {
 
 						Instantiate (Resources.Load ("Money"), new Vector3(masAnimal[jumpNumberComplete].transform.position.x, masAnimal[jumpNumberComplete].transform.position.y + 0.8f, -6.5f), Quaternion.Euler (new Vector3 (0, 0, 0)));
 
-						int rashet = 0;
-
-						// Adds 5 and pads to five digits. For example 95 becomes "00" + 100 =
-						// "00100". Values under 10 use "000", so 5 becomes "00010".
-						if (int.Parse(gameScore.text) / 1000 > 0) {
-
-							rashet = int.Parse(gameScore.text) + 5;
-
-							gameScore.text = "0" + rashet.ToString();
-						} else if (int.Parse(gameScore.text) / 100 > 0) {
-							gameScore.text = "00" + (int.Parse(gameScore.text) + 5).ToString();
-						} else if (int.Parse(gameScore.text) / 10 > 0) {
-							gameScore.text = "000" + (int.Parse(gameScore.text) + 5).ToString();
-						} else if (int.Parse(gameScore.text) > 0) {
-							gameScore.text = "000" + (int.Parse(gameScore.text) + 5).ToString();
-						} else {
-							gameScore.text = "0000" + (int.Parse(gameScore.text) + 5).ToString();
-						} // score
+						// Adds 5 and pads the new value to five digits. For example 95 becomes "00100"
+						// and 5 becomes "00010".
+						gameScore.text = (int.Parse(gameScore.text) + 5).ToString("00000");
 
 						// The last correct click of the sequence ends reading and moves to the
 						// next level through coroutineErasePole.
