@@ -30,9 +30,12 @@ public static class Program
             }
             else if (words.Length == 2 && words[0] == "click" && int.TryParse(words[1], out number))
             {
+                string scene = Application.loadedLevelName;
                 if (number < 1 || number > listed.Count || !Engine.Click(listed[number - 1]))
                     Console.WriteLine("nothing to click at " + number);
                 Engine.Step(Frame);
+                // A new scene gets its first frame before it is seen.
+                if (Application.loadedLevelName != scene) Engine.Step(Frame);
             }
             else if (words.Length == 2 && words[0] == "wait"
                 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
