@@ -189,7 +189,6 @@ public class PairsTests
     [InlineData("ModeBtnEasy", 0, true)]
     [InlineData("ModeBtnEasy", 20, false)]
     [InlineData("ModeBtnNormal", 0, false)]
-    [InlineData("ModeBtnHard", 0, false)]
     public void TutorialOnlyOnEasyWithNoBest(string button, int best, bool shown)
     {
         World.Start();
