@@ -130,6 +130,15 @@ public class MemoryTests
         return World.Find(name).GetComponent<TextMesh>().text;
     }
 
+    /// <summary>
+    /// The end dialog shown, as the round's end shows it, over a score.
+    /// </summary>
+    static void End(int score)
+    {
+        World.Find("GameScore").GetComponent<TextMesh>().text = score.ToString("00000");
+        World.Find("DlgComplete").renderer.enabled = true;
+    }
+
     [Fact]
     public void ARepeatedSequenceScoresAndTheNextLevelAddsAStep()
     {
@@ -290,8 +299,7 @@ public class MemoryTests
     public void EndDialogKeepsABeatenBestCountsUpAndShowsStars()
     {
         Memory(50);
-        World.Find("GameScore").GetComponent<TextMesh>().text = "00120";
-        World.Find("DlgComplete").renderer.enabled = true;
+        End(120);
         World.Frame();
 
         Assert.Equal(120, PlayerPrefs.GetInt("faHighScoreM", 0));
@@ -307,8 +315,7 @@ public class MemoryTests
     public void EndDialogKeepsTheBestWhenNotBeaten()
     {
         Memory(50);
-        World.Find("GameScore").GetComponent<TextMesh>().text = "00030";
-        World.Find("DlgComplete").renderer.enabled = true;
+        End(30);
         World.Frame();
 
         Assert.Equal(50, PlayerPrefs.GetInt("faHighScoreM", 0));
@@ -325,8 +332,7 @@ public class MemoryTests
     public void StarsAbove40And100And300(int score, int stars)
     {
         Memory(50);
-        World.Find("GameScore").GetComponent<TextMesh>().text = score.ToString("00000");
-        World.Find("DlgComplete").renderer.enabled = true;
+        End(score);
         Engine.Run(2);
 
         Assert.Equal(stars, new[] { "Star1", "Star2", "Star3" }.Count(s => World.Find(s).renderer.enabled));
