@@ -5,7 +5,8 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// The host: starts on the Mode screen and takes typed commands, one a line: show, click N, wait S.
+/// The host: starts at level 0, the preloader, and takes typed commands, one a line: show, click N,
+/// wait S.
 /// </summary>
 public static class Program
 {
@@ -15,8 +16,8 @@ public static class Program
     {
         Engine.Reset();
         Scenes.Register();
-        Engine.LoadScene("Mode");
-        Engine.Step(Frame);
+        Application.LoadLevel(0);
+        Settle();
         List<GameObject> listed = Engine.Objects.Where(Engine.Clickable).ToList();
         string line;
         while ((line = Console.ReadLine()) != null)
@@ -30,45 +31,66 @@ public static class Program
             }
             else if (words.Length == 2 && words[0] == "click" && int.TryParse(words[1], out number))
             {
-                string scene = Application.loadedLevelName;
                 if (number < 1 || number > listed.Count || !Engine.Click(listed[number - 1]))
                     Console.WriteLine("nothing to click at " + number);
-                Engine.Step(Frame);
-                // A new scene gets its first frame before it is seen.
-                if (Application.loadedLevelName != scene) Engine.Step(Frame);
+                Settle();
             }
             else if (words.Length == 2 && words[0] == "wait"
                 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
             {
-                Engine.Run(seconds, Frame);
+                Engine.Run(seconds - Frame, Frame);
+                Settle();
             }
             else if (words.Length > 0)
             {
                 Console.WriteLine("commands: show, click N, wait S");
-            }
-            if (Application.loadedLevelName != "Mode" && Application.loadedLevelName != "Game")
-            {
-                Console.WriteLine("The scene \"" + Application.loadedLevelName + "\" was asked for; this example hosts only Mode and Game.");
-                return 0;
             }
         }
         return 0;
     }
 
     /// <summary>
-    /// The scene's name, the texts shown, what else is shown, and what can be clicked, numbered.
+    /// One frame; a scene loaded in it, or reloaded, gets its first frame before it is seen.
+    /// </summary>
+    static void Settle()
+    {
+        int loads = -1;
+        while (Engine.Loads != loads)
+        {
+            loads = Engine.Loads;
+            Engine.Step(Frame);
+        }
+    }
+
+    /// <summary>
+    /// The scene's name, the music that plays, the texts shown, what else is shown, and what can be
+    /// clicked, numbered, in the same order.
     /// </summary>
     static List<GameObject> Show()
     {
         Console.WriteLine("scene: " + Application.loadedLevelName);
+        if (Music.instance != null && Music.instance.audio.isPlaying)
+            Console.WriteLine("music: " + Music.instance.audio.clip.name);
         foreach (GameObject o in Engine.Objects)
             if (o.GetComponent<TextMesh>() != null && o.renderer.enabled)
                 Console.WriteLine(o.name + ": " + o.GetComponent<TextMesh>().text);
         List<GameObject> clickable = Engine.Objects.Where(Engine.Clickable).ToList();
         Console.WriteLine("shown: " + string.Join(", ", Engine.Objects.Where(o => o.GetComponent<SpriteRenderer>() != null
-            && o.renderer.enabled && !clickable.Contains(o)).Select(o => o.name)));
+            && o.renderer.enabled && !clickable.Contains(o)).Select(Label)));
         for (int i = 0; i < clickable.Count; i++)
-            Console.WriteLine("  " + (i + 1) + ". " + clickable[i].name);
+            Console.WriteLine("  " + (i + 1) + ". " + Label(clickable[i]));
         return clickable;
+    }
+
+    /// <summary>
+    /// The name, with the width of what is stretched and a mark on an animal that jumps.
+    /// </summary>
+    static string Label(GameObject o)
+    {
+        string label = o.name;
+        if (o.transform.localScale.x != 1)
+            label += " (" + o.transform.localScale.x.ToString("0.##", CultureInfo.InvariantCulture) + " wide)";
+        if (o.GetComponent<Animator>() != null && o.GetComponent<Animator>().GetBool("Jump")) label += " (jumps)";
+        return label;
     }
 }

@@ -2,15 +2,20 @@ using System.Reflection;
 using UnityEngine;
 
 /// <summary>
-/// The host's part for the Mode and Game scenes: the objects that the engine's scenes and prefabs
-/// would hold, with the scripts' fields wired. Art and sounds are blank placeholders.
+/// The host's part for every scene: the objects that the engine's scenes and prefabs would hold,
+/// with the scripts' fields wired. Art and sounds are blank placeholders.
 /// </summary>
 public static class Scenes
 {
     public static void Register()
     {
+        Engine.SetSceneOrder("Preloader", "Play", "Mode", "Game", "GameMemory", "Achivments");
+        Engine.RegisterScene("Preloader", Preloader);
+        Engine.RegisterScene("Play", Play);
         Engine.RegisterScene("Mode", Mode);
         Engine.RegisterScene("Game", Game);
+        Engine.RegisterScene("GameMemory", GameMemory);
+        Engine.RegisterScene("Achivments", Achivments);
         foreach (string kind in new[] { "Dog", "Cat", "Pig", "Cow", "Chicken", "Rabbit" })
             Engine.RegisterPrefab("Prefabs/" + kind, () => Animal<AnimalClick>(kind, true));
         Engine.RegisterPrefab("Prefabs/ChickenHelp", () => Animal<ChikenClickHelp>("ChickenHelp", false));
@@ -19,6 +24,114 @@ public static class Scenes
         Engine.RegisterPrefab("Seconds", () => Popup<Seconds>("Seconds"));
         Engine.RegisterPrefab("Money", () => Popup<Money>("Money"));
         Engine.RegisterPrefab("HelpGame", HelpGame);
+        foreach (string kind in new[] { "Dog", "Cat", "Pig", "Cow", "Chicken", "Rabbit" })
+            Engine.RegisterPrefab("Prefabs/" + kind + "Memory", () => Animal<AnimalClickMemory>(kind + "Memory", true));
+        Engine.RegisterPrefab("MoneyMemory", () => Popup<Money>("MoneyMemory"));
+        Engine.RegisterPrefab("MemoryHelp", MemoryHelp);
+    }
+
+    public static void Preloader()
+    {
+        new GameObject("Global").AddComponent<Global>();
+        new GameObject("Download").AddComponent<Download>().seconds = 3;
+        Preloader preloader = new GameObject("Preloader").AddComponent<Preloader>();
+        preloader.bg = Thing("Background", 0, 0, true).transform;
+        preloader.loadingbar = new GameObject("LoadingBar").AddComponent<LoadingBar>();
+        preloader.loadingbar.bar = Thing("Bar", 0, -2, true).transform;
+        preloader.loadingbar.bar.localScale = new Vector3(4, 1, 1);
+        preloader.loadingbar.bar.parent = preloader.loadingbar.transform;
+        SiteLock siteLock = new GameObject("SiteLock").AddComponent<SiteLock>();
+        siteLock.mcamera = new GameObject("Camera").AddComponent<Camera>();
+        siteLock.mcamera.enabled = false;
+    }
+
+    public static void Play()
+    {
+        new GameObject("Global").AddComponent<Global>();
+        GameObject camera = new GameObject("Main Camera");
+        camera.AddComponent<Camera>();
+        camera.transform.position = new Vector3(0, 0, -10);
+        GameObject music = new GameObject("Music");
+        music.AddComponent<AudioSource>().clip = Add<Music>(music).bluz;
+        Add<MusicButton>(Button("MusicButton", 4, 3, true, true));
+        foreach (float x in new[] { -2f, 3f })
+        {
+            GameObject cloud = Thing("Cloud", x, 3, true);
+            cloud.AddComponent<CloudMove>().speedMove = 0.5f;
+            cloud.AddComponent<View>();
+        }
+
+        GameObject logo = Thing("Logo", 0, 2, true);
+        Menu<PlayBtnPlay>("PlayBtnPlay", 0, 0, true, true);
+        Menu<PlaySurvival>("PlaySurvival", 0, -1, true, true);
+        Menu<BtnAchiv>("BtnAchiv", -2, -2, true, true);
+        Menu<BtnMore>("BtnMore", 2, -2, true, true);
+        Credits credits = Menu<Credits>("Credits", -4, -3, true, true);
+        credits.Logo = logo;
+        CreditsBack back = Menu<CreditsBack>("CreditsBack", 0, 0, false, false);
+        back.Logo = logo;
+        credits.Cred = back.gameObject;
+
+        CameraMove arrow = Menu<CameraMove>("Arrow", 4, 0, true, true);
+        arrow.colliderSurvival = Menu<PlayBtnSurvival>("PlayBtnSurvival", 7.59f, 0, true, false).gameObject;
+        arrow.colliderMemory = Menu<PlayBtnMemory>("PlayBtnMemory", 11.59f, 0, true, false).gameObject;
+    }
+
+    public static void GameMemory()
+    {
+        GameObject grayFon = Button("gray_fon", 0, 0, false, false);
+        GameObject complete = Thing("DlgComplete", 0, 0, false);
+        GameObject manager = new GameObject("GameManager");
+        manager.AddComponent<AudioSource>();
+        GameManagerMemory memory = Add<GameManagerMemory>(manager);
+        memory.gameScore = Text("GameScore", -3, 3, "00000", true);
+        memory.gameLevel = Text("GameLevel", 0, 3, "0", true);
+        memory.gameComplete = complete;
+        memory.dialogGrayFon = grayFon;
+
+        GameObject pause = Button("BtnPause", 4, 3, true, true);
+        GameObject dialog = Thing("DlgPause", 0, 0, false);
+        GameObject play = Button("PauseBtnPlay", -1, -1, false, false);
+        GameObject main = Button("PauseBtnMain", 0, -1, false, false);
+        GameObject restart = Button("PauseBtnRestart", 1, -1, false, false);
+        GameMemoryPause pauseButton = Add<GameMemoryPause>(pause);
+        pauseButton.dialogPause = dialog;
+        pauseButton.dialogGrayFonPause = grayFon;
+        GameMemoryDlgPause pauseDialog = dialog.AddComponent<GameMemoryDlgPause>();
+        pauseDialog.gamePauseBtnPlay = play;
+        pauseDialog.gamePauseBtnMain = main;
+        pauseDialog.gamePauseBtnRestart = restart;
+        GameMemoryBtnPlay playButton = Add<GameMemoryBtnPlay>(play);
+        playButton.dialogPause = dialog;
+        playButton.dialogGrayFonPause = grayFon;
+        playButton.gamePauseBtnPlay = play;
+        playButton.gamePauseBtnMain = main;
+        playButton.gamePauseBtnRestart = restart;
+        playButton.gameBtnPause = pause;
+        Add<GameMemoryBtnMainMenu>(main);
+        Add<GameMemoryBtnRestart>(restart);
+
+        complete.AddComponent<AudioSource>();
+        GameDlgCompleteMemory end = complete.AddComponent<GameDlgCompleteMemory>();
+        end.gameScore = memory.gameScore.gameObject;
+        end.gameCompleteScore = Text("CompleteScore", 0, 0.5f, "", false).gameObject;
+        end.gameCompleteBestScore = Text("CompleteBestScore", 0, -0.5f, "", false).gameObject;
+        end.gamePauseBtnMain = Button("CompleteBtnMain", -1, -2, false, false);
+        Add<GameMemoryBtnMainMenu>(end.gamePauseBtnMain);
+        end.gamePauseBtnRestart = Button("CompleteBtnRestart", 0, -2, false, false);
+        Add<GameMemoryBtnRestart>(end.gamePauseBtnRestart);
+        end.gamePauseBtnVideo = Button("BtnVideo", 1, -2, false, false);
+        end.gamePauseBtnVideo.AddComponent<BtnVideo>();
+        end.gameStar1 = Thing("Star1", -1, 1.5f, false);
+        end.gameStar2 = Thing("Star2", 0, 1.5f, false);
+        end.gameStar3 = Thing("Star3", 1, 1.5f, false);
+    }
+
+    public static void Achivments()
+    {
+        new GameObject("Achivments").AddComponent<Achivments>();
+        Menu<BtnBackAchiv>("BtnBackAchiv", -4, 3, true, true);
+        Menu<RestoreHightScore>("RestoreHightScore", 4, 3, true, true);
     }
 
     public static void Mode()
@@ -157,6 +270,45 @@ public static class Scenes
         helpHand.sprite1.transform.parent = helpHand.sprite2.transform.parent = helpHand.sprite3.transform.parent = hand.transform;
         Clip.Add(hand, null, 1, "flash1", "flash2", "flash3", "endHelpF");
         return help;
+    }
+
+    static GameObject MemoryHelp()
+    {
+        GameObject help = Thing("MemoryHelp", 0, 0, true);
+        GameObject hand = Thing("Hand", 0, 0, true);
+        hand.AddComponent<Animator>().enabled = false;
+        hand.AddComponent<AudioSource>();
+        HandMemory memory = hand.AddComponent<HandMemory>();
+        memory.nadpis1 = Thing("nadpis1", 0, 2, false);
+        memory.nadpis2 = Thing("nadpis2", 0, 2, false);
+        memory.nadpis3 = Thing("nadpis3", 0, 2, false);
+        memory.num1 = Thing("num1", -1, 1, false);
+        memory.num2 = Thing("num2", 0, 1, false);
+        memory.num3 = Thing("num3", 1, 1, false);
+        memory.arrow1 = Thing("arrow1", -0.5f, 0, false);
+        memory.arrow2 = Thing("arrow2", 0.5f, 0, false);
+        memory.gray = Button("HelpGray", 0, 0, false, false);
+        memory.gray.AddComponent<GrayHelp>();
+        for (int i = 0; i < 3; i++) memory.mas[i] = Animal<AnimalMemoryHelp>("HelpAnimal" + (i + 1), true);
+        foreach (GameObject part in new[] { memory.num1, memory.num2, memory.num3 })
+            part.AddComponent<AudioSource>().enabled = false;
+        foreach (GameObject part in new[] { hand, memory.nadpis1, memory.nadpis2, memory.nadpis3, memory.num1, memory.num2,
+            memory.num3, memory.arrow1, memory.arrow2, memory.gray, memory.mas[0], memory.mas[1], memory.mas[2] })
+            part.transform.parent = help.transform;
+        Clip.Add(hand, null, 1, "jumpAnimal1", "jumpAnimal2", "jumpAnimal3", "EndMemoryHelp", "endHelpF");
+        return help;
+    }
+
+    /// <summary>
+    /// A button of the menu or the achievements screen: its script, its sound, and Button, which
+    /// swaps its sprites.
+    /// </summary>
+    static T Menu<T>(string name, float x, float y, bool shown, bool clickable) where T : MonoBehaviour
+    {
+        GameObject button = Button(name, x, y, shown, clickable);
+        button.AddComponent<AudioSource>();
+        Add<Button>(button);
+        return Add<T>(button);
     }
 
     /// <summary>

@@ -6,100 +6,17 @@ using Xunit;
 public class MemoryTests
 {
     /// <summary>
-    /// The GameMemory scene's objects and the prefabs that it loads, as the engine's scene would
-    /// hold them, then its first frame.
+    /// The example's GameMemory scene over a memory best, then its first frame.
     /// </summary>
     static GameManagerMemory Memory(int best, int level = 0)
     {
         World.Start();
         PlayerPrefs.SetInt("faHighScoreM", best);
-        foreach (string kind in new[] { "Dog", "Cat", "Pig", "Cow", "Chicken", "Rabbit" })
-            Engine.RegisterPrefab("Prefabs/" + kind + "Memory", () => Scenes.Animal<AnimalClickMemory>(kind + "Memory", true));
-        Engine.RegisterPrefab("MoneyMemory", () => Scenes.Popup<Money>("MoneyMemory"));
-        Engine.RegisterPrefab("MemoryHelp", Help);
-        Engine.RegisterScene("GameMemory", Scene);
         Engine.LoadScene("GameMemory");
         GameManagerMemory manager = World.Find("GameManager").GetComponent<GameManagerMemory>();
         manager.cyrLevel = level;
         World.Frame();
         return manager;
-    }
-
-    static void Scene()
-    {
-        GameObject grayFon = Scenes.Button("gray_fon", 0, 0, false, false);
-        GameObject complete = Scenes.Thing("DlgComplete", 0, 0, false);
-        GameObject manager = new GameObject("GameManager");
-        manager.AddComponent<AudioSource>();
-        GameManagerMemory memory = Scenes.Add<GameManagerMemory>(manager);
-        memory.gameScore = Scenes.Text("GameScore", -3, 3, "00000", true);
-        memory.gameLevel = Scenes.Text("GameLevel", 0, 3, "0", true);
-        memory.gameComplete = complete;
-        memory.dialogGrayFon = grayFon;
-
-        GameObject pause = Scenes.Button("BtnPause", 4, 3, true, true);
-        GameObject dialog = Scenes.Thing("DlgPause", 0, 0, false);
-        GameObject play = Scenes.Button("PauseBtnPlay", -1, -1, false, false);
-        GameObject main = Scenes.Button("PauseBtnMain", 0, -1, false, false);
-        GameObject restart = Scenes.Button("PauseBtnRestart", 1, -1, false, false);
-        GameMemoryPause pauseButton = Scenes.Add<GameMemoryPause>(pause);
-        pauseButton.dialogPause = dialog;
-        pauseButton.dialogGrayFonPause = grayFon;
-        GameMemoryDlgPause pauseDialog = dialog.AddComponent<GameMemoryDlgPause>();
-        pauseDialog.gamePauseBtnPlay = play;
-        pauseDialog.gamePauseBtnMain = main;
-        pauseDialog.gamePauseBtnRestart = restart;
-        GameMemoryBtnPlay playButton = Scenes.Add<GameMemoryBtnPlay>(play);
-        playButton.dialogPause = dialog;
-        playButton.dialogGrayFonPause = grayFon;
-        playButton.gamePauseBtnPlay = play;
-        playButton.gamePauseBtnMain = main;
-        playButton.gamePauseBtnRestart = restart;
-        playButton.gameBtnPause = pause;
-        Scenes.Add<GameMemoryBtnMainMenu>(main);
-        Scenes.Add<GameMemoryBtnRestart>(restart);
-
-        complete.AddComponent<AudioSource>();
-        GameDlgCompleteMemory end = complete.AddComponent<GameDlgCompleteMemory>();
-        end.gameScore = memory.gameScore.gameObject;
-        end.gameCompleteScore = Scenes.Text("CompleteScore", 0, 0.5f, "", false).gameObject;
-        end.gameCompleteBestScore = Scenes.Text("CompleteBestScore", 0, -0.5f, "", false).gameObject;
-        end.gamePauseBtnMain = Scenes.Button("CompleteBtnMain", -1, -2, false, false);
-        Scenes.Add<GameMemoryBtnMainMenu>(end.gamePauseBtnMain);
-        end.gamePauseBtnRestart = Scenes.Button("CompleteBtnRestart", 0, -2, false, false);
-        Scenes.Add<GameMemoryBtnRestart>(end.gamePauseBtnRestart);
-        end.gamePauseBtnVideo = Scenes.Button("BtnVideo", 1, -2, false, false);
-        end.gamePauseBtnVideo.AddComponent<BtnVideo>();
-        end.gameStar1 = Scenes.Thing("Star1", -1, 1.5f, false);
-        end.gameStar2 = Scenes.Thing("Star2", 0, 1.5f, false);
-        end.gameStar3 = Scenes.Thing("Star3", 1, 1.5f, false);
-    }
-
-    static GameObject Help()
-    {
-        GameObject help = Scenes.Thing("MemoryHelp", 0, 0, true);
-        GameObject hand = Scenes.Thing("Hand", 0, 0, true);
-        hand.AddComponent<Animator>().enabled = false;
-        hand.AddComponent<AudioSource>();
-        HandMemory memory = hand.AddComponent<HandMemory>();
-        memory.nadpis1 = Scenes.Thing("nadpis1", 0, 2, false);
-        memory.nadpis2 = Scenes.Thing("nadpis2", 0, 2, false);
-        memory.nadpis3 = Scenes.Thing("nadpis3", 0, 2, false);
-        memory.num1 = Scenes.Thing("num1", -1, 1, false);
-        memory.num2 = Scenes.Thing("num2", 0, 1, false);
-        memory.num3 = Scenes.Thing("num3", 1, 1, false);
-        memory.arrow1 = Scenes.Thing("arrow1", -0.5f, 0, false);
-        memory.arrow2 = Scenes.Thing("arrow2", 0.5f, 0, false);
-        memory.gray = Scenes.Button("HelpGray", 0, 0, false, false);
-        memory.gray.AddComponent<GrayHelp>();
-        for (int i = 0; i < 3; i++) memory.mas[i] = Scenes.Animal<AnimalMemoryHelp>("HelpAnimal" + (i + 1), true);
-        foreach (GameObject part in new[] { memory.num1, memory.num2, memory.num3 })
-            part.AddComponent<AudioSource>().enabled = false;
-        foreach (GameObject part in new[] { hand, memory.nadpis1, memory.nadpis2, memory.nadpis3, memory.num1, memory.num2,
-            memory.num3, memory.arrow1, memory.arrow2, memory.gray, memory.mas[0], memory.mas[1], memory.mas[2] })
-            part.transform.parent = help.transform;
-        Clip.Add(hand, null, 1, "jumpAnimal1", "jumpAnimal2", "jumpAnimal3", "EndMemoryHelp", "endHelpF");
-        return help;
     }
 
     static GameObject[] Animals()

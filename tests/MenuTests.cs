@@ -4,26 +4,23 @@ using Xunit;
 
 public class MenuTests
 {
-    static GameObject Make<T>(string name, bool clickable = true) where T : MonoBehaviour
+    /// <summary>
+    /// The example's Play scene, on its second screen if the first has been left.
+    /// </summary>
+    static void Play(bool firstScreen = true)
     {
-        GameObject made = Scenes.Button(name, 0, 0, true, clickable);
-        made.AddComponent<AudioSource>();
-        Scenes.Add<T>(made);
-        return made;
-    }
-
-    static Music MakeMusic()
-    {
-        Music music = Make<Music>("Music", false).GetComponent<Music>();
-        music.audio.clip = music.bluz;
-        return music;
+        World.Start();
+        Engine.LoadScene("Play");
+        World.Frame();
+        Global.global.firstScreen = firstScreen;
+        Engine.LoadScene("Play");
+        World.Frame();
     }
 
     [Fact]
     public void OneMusicPlaysThroughLoadsAndTheButtonMutesIt()
     {
         World.Start();
-        Engine.RegisterScene("Play", () => { MakeMusic(); Make<MusicButton>("MusicButton"); });
         Engine.LoadScene("Play");
         World.Frame();
         Music music = Music.instance;
@@ -48,10 +45,8 @@ public class MenuTests
     [Fact]
     public void MusicTakesItsTrackAfterEachLoadAndStaysMuted()
     {
-        World.Start();
-        Engine.RegisterScene("Game", () => { });
-        Music music = MakeMusic();
-        World.Frame();
+        Play();
+        Music music = Music.instance;
         Engine.LoadScene("Game");
         World.Frame();
         Assert.Equal("cantry", music.audio.clip.name);
@@ -75,14 +70,13 @@ public class MenuTests
     [Fact]
     public void PlayLoadsModeAfterATenthOfASecondOnce()
     {
-        World.Start();
-        GameObject play = Make<PlayBtnPlay>("BtnPlay");
-        World.Frame();
+        Play();
+        GameObject play = World.Find("PlayBtnPlay");
         Assert.True(Engine.Click(play));
         Assert.True(play.audio.isPlaying);
         Assert.False(Engine.Click(play));
         World.Frame();
-        Assert.Equal("", Application.loadedLevelName);
+        Assert.Equal("Play", Application.loadedLevelName);
         Engine.Run(0.1f);
         Assert.Equal("Mode", Application.loadedLevelName);
     }
@@ -90,35 +84,28 @@ public class MenuTests
     [Fact]
     public void TheOtherMenuButtonsLoadTheirScenesOnce()
     {
-        foreach (System.Func<GameObject> make in new System.Func<GameObject>[] { () => Make<PlayBtnSurvival>("Button"),
-            () => Make<PlaySurvival>("Button"), () => Make<PlayBtnMemory>("Button"), () => Make<BtnAchiv>("Button") })
+        foreach (var (name, scene) in new[] { ("PlaySurvival", "Mode"), ("BtnAchiv", "Achivments"),
+            ("PlayBtnSurvival", "Mode"), ("PlayBtnMemory", "GameMemory") })
         {
-            World.Start();
-            GameObject button = make();
-            World.Frame();
+            Play(false);
+            GameObject button = World.Find(name);
             Assert.True(Engine.Click(button));
             Assert.False(Engine.Click(button));
             Engine.Run(0.12f);
-            Assert.Equal(button.GetComponent<PlayBtnMemory>() != null ? "GameMemory" : button.GetComponent<BtnAchiv>() != null
-                ? "Achivments" : "Mode", Application.loadedLevelName);
+            Assert.Equal(scene, Application.loadedLevelName);
         }
     }
 
     [Fact]
     public void MoreOpensTheGamesPageAndCreditsSwapWithTheLogo()
     {
-        World.Start();
-        GameObject logo = Scenes.Thing("Logo", 0, 0, true);
-        GameObject back = Scenes.Button("Cred", 0, 0, false, false);
-        Credits credits = Make<Credits>("BtnCredits").GetComponent<Credits>();
-        credits.Logo = logo;
-        credits.Cred = back;
-        back.AddComponent<CreditsBack>().Logo = logo;
-        World.Frame();
+        Play();
+        GameObject logo = World.Find("Logo");
+        GameObject back = World.Find("CreditsBack");
 
-        Engine.Click(Make<BtnMore>("BtnMore"));
-        Assert.Equal("window.open('http://gameportal.example/games-for-your-site', '_blank').focus()", Engine.PageCalls.Single());
-        Engine.Click(credits.gameObject);
+        Engine.Click(World.Find("BtnMore"));
+        Assert.Equal("window.open('http://gameportal.example/games-for-your-site', '_blank').focus()", Engine.PageCalls.Last());
+        Engine.Click(World.Find("Credits"));
         Assert.False(logo.renderer.enabled);
         Assert.True(back.renderer.enabled);
         Assert.True(Engine.Click(back));
@@ -127,27 +114,10 @@ public class MenuTests
         Assert.False(Engine.Clickable(back));
     }
 
-    /// <summary>
-    /// The menu's two screens: the arrow's CameraMove and the modes' buttons.
-    /// </summary>
-    static void Screens()
-    {
-        new GameObject("Global").AddComponent<Global>();
-        GameObject camera = new GameObject("Main Camera");
-        camera.AddComponent<Camera>();
-        camera.transform.position = new Vector3(0, 0, -10);
-        CameraMove move = Make<CameraMove>("Arrow").GetComponent<CameraMove>();
-        move.colliderSurvival = Make<PlayBtnSurvival>("BtnSurvival", false);
-        move.colliderMemory = Make<PlayBtnMemory>("BtnMemory", false);
-    }
-
     [Fact]
     public void TheCameraSlidesToTheSecondScreenAndBackOpeningItsButtons()
     {
-        World.Start();
-        Engine.RegisterScene("Play", Screens);
-        Engine.LoadScene("Play");
-        World.Frame();
+        Play();
         GameObject arrow = World.Find("Arrow");
         Engine.Click(arrow);
         Assert.False(Engine.Clickable(arrow));
@@ -155,38 +125,37 @@ public class MenuTests
 
         Assert.Equal(9.59f, Camera.main.transform.position.x);
         Assert.False(Global.global.firstScreen);
-        Assert.True(new[] { "Arrow", "BtnSurvival", "BtnMemory" }.All(n => Engine.Clickable(World.Find(n))));
+        Assert.True(new[] { "Arrow", "PlayBtnSurvival", "PlayBtnMemory" }.All(n => Engine.Clickable(World.Find(n))));
         Engine.LoadScene("Play");
         Engine.Run(0.04f);
         Assert.Equal(9.59f, Camera.main.transform.position.x);
-        Assert.True(Engine.Clickable(World.Find("BtnMemory")));
+        Assert.True(Engine.Clickable(World.Find("PlayBtnMemory")));
 
         Engine.Click(World.Find("Arrow"));
         Engine.Run(4);
         Assert.Equal(0, Camera.main.transform.position.x);
         Assert.True(Global.global.firstScreen);
-        Assert.False(Engine.Clickable(World.Find("BtnSurvival")) || Engine.Clickable(World.Find("BtnMemory")));
+        Assert.False(Engine.Clickable(World.Find("PlayBtnSurvival")) || Engine.Clickable(World.Find("PlayBtnMemory")));
     }
 
     [Fact]
     public void CloudsDriftLeftAndComeBackWhenOutOfSight()
     {
-        World.Start();
-        GameObject cloud = Scenes.Thing("Cloud", 2, 1, true);
-        cloud.AddComponent<CloudMove>().speedMove = 3;
+        Play();
+        Transform cloud = World.Find("Cloud").transform;
+        float x = cloud.position.x;
         Engine.Run(1);
-        Assert.Equal(-1, cloud.transform.position.x, 3);
-        cloud.SendMessage("OnBecameInvisible");
-        Assert.Equal(6, cloud.transform.position.x);
+        Assert.Equal(x - 0.5f, cloud.position.x, 3);
+        cloud.gameObject.SendMessage("OnBecameInvisible");
+        Assert.Equal(6, cloud.position.x);
     }
 
     [Fact]
     public void AButtonSwapsItsSpritesOnHoverPressAndRelease()
     {
-        World.Start();
-        GameObject button = Make<Button>("Button");
+        Play();
+        GameObject button = World.Find("BtnMore");
         SpriteRenderer sprite = button.GetComponent<SpriteRenderer>();
-        World.Frame();
         Engine.Hover(button);
         Assert.Equal("BtnActive", sprite.sprite.name);
         button.SendMessage("OnMouseDown");

@@ -8,22 +8,12 @@ public class ScreenTests
         "fa4", "fa5", "fa6", "fa7", "fa8", "fa9", "fa10", "fa11", "fa12", "fa13", "fa131", "fa132", "fa133", "fa14", "fa15",
         "faScoreKiz10" };
 
-    static void Achievements()
-    {
-        new GameObject("Achivments").AddComponent<Achivments>();
-        Scenes.Button("BtnBack", -4, 3, true, true).AddComponent<BtnBackAchiv>();
-        GameObject reset = Scenes.Button("BtnReset", 4, 3, true, true);
-        reset.AddComponent<AudioSource>();
-        reset.AddComponent<RestoreHightScore>();
-    }
-
     [Fact]
     public void AchievementsShowTheirIconsByFlagAndBackLoadsPlay()
     {
         World.Start();
         PlayerPrefs.SetInt("fa2", 1);
         PlayerPrefs.SetInt("fa15", 1);
-        Engine.RegisterScene("Achivments", Achievements);
         Engine.LoadScene("Achivments");
         World.Frame();
 
@@ -32,7 +22,7 @@ public class ScreenTests
         Assert.Equal(13, Engine.Objects.Count(o => o.name.EndsWith("_noactive(Clone)")));
         Vector3 at = World.Find("7_alarms_active(Clone)").transform.position;
         Assert.Equal((-3.89f, 0.64f), (at.x, at.y));
-        Engine.Click(World.Find("BtnBack"));
+        Engine.Click(World.Find("BtnBackAchiv"));
         World.Frame();
         Assert.Equal("Play", Application.loadedLevelName);
     }
@@ -42,12 +32,11 @@ public class ScreenTests
     {
         World.Start();
         foreach (string key in saved) PlayerPrefs.SetInt(key, 700);
-        Engine.RegisterScene("Achivments", Achievements);
         Engine.LoadScene("Achivments");
         World.Frame();
-        Engine.Click(World.Find("BtnReset"));
+        Engine.Click(World.Find("RestoreHightScore"));
 
-        Assert.True(World.Find("BtnReset").audio.isPlaying);
+        Assert.True(World.Find("RestoreHightScore").audio.isPlaying);
         Assert.Equal(new[] { "Kiz10API.submitStat(\"score\", 0)" }.Concat(Enumerable.Range(1, 15)
             .Select(i => "Kiz10API.submitAchievProgress(\"cod" + i + "\", 0)")), Engine.PageCalls);
         Engine.Reset();

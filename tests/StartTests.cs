@@ -7,30 +7,21 @@ public class StartTests
     public void StartScreenKeepsOneGlobalFillsTheBarAndLetsThePageIn()
     {
         World.Start();
-        Engine.SetSceneOrder("Preloader", "Play");
-        Engine.RegisterScene("Play", () => new GameObject("Global").AddComponent<Global>());
-        Global global = new GameObject("Global").AddComponent<Global>();
-        GameObject bar = Scenes.Thing("Bar", 1, 0, true);
-        bar.transform.localScale = new Vector3(4, 1, 1);
-        Preloader preloader = new GameObject("Preloader").AddComponent<Preloader>();
-        preloader.loadingbar = new GameObject("LoadingBar").AddComponent<LoadingBar>();
-        preloader.loadingbar.bar = bar.transform;
-        preloader.bg = Scenes.Thing("Background", 0, 0, true).transform;
-        SiteLock siteLock = new GameObject("SiteLock").AddComponent<SiteLock>();
-        siteLock.mcamera = new GameObject("Camera").AddComponent<Camera>();
-        siteLock.mcamera.enabled = false;
-        Engine.SetStreamProgress(1, 0.4f);
+        Engine.LoadScene("Preloader");
+        World.Frame();
+        Global global = Global.global;
+        Transform bar = World.Find("Bar").transform;
+        Preloader preloader = World.Find("Preloader").GetComponent<Preloader>();
 
-        Engine.Run(1);
+        Engine.Run(1.18f);
 
-        Assert.True(siteLock.mcamera.enabled);
+        Assert.True(World.Find("Camera").GetComponent<Camera>().enabled);
         Assert.Equal(40, preloader.percentageLoaded, 3);
-        Assert.Equal(1.6f, bar.transform.localScale.x, 3);
-        Assert.Equal(-1, bar.transform.position.x - bar.transform.localScale.x / 2, 3);
-        Assert.Equal(-0.25f, preloader.bg.renderer.material.GetTextureOffset("_MainTex").y, 3);
+        Assert.Equal(1.6f, bar.localScale.x, 3);
+        Assert.Equal(-2, bar.position.x - bar.localScale.x / 2, 3);
+        Assert.Equal(-0.3f, preloader.bg.renderer.material.GetTextureOffset("_MainTex").y, 3);
 
-        Engine.SetStreamProgress(1, 1);
-        Engine.Run(0.1f);
+        Engine.Run(1.9f);
 
         Assert.Equal("Play", Application.loadedLevelName);
         Assert.Same(global, Global.global);
@@ -47,13 +38,12 @@ public class StartTests
     public void BlockedPageKeepsTheCameraOffAndLoadsPlay(string page)
     {
         World.Start(page);
-        SiteLock siteLock = new GameObject("SiteLock").AddComponent<SiteLock>();
-        siteLock.mcamera = new GameObject("Camera").AddComponent<Camera>();
-        siteLock.mcamera.enabled = false;
+        Engine.LoadScene("Preloader");
+        Camera camera = World.Find("Camera").GetComponent<Camera>();
 
         World.Frame();
 
-        Assert.False(siteLock.mcamera.enabled);
+        Assert.False(camera.enabled);
         Assert.Equal("Play", Application.loadedLevelName);
     }
 }

@@ -101,13 +101,13 @@ namespace UnityEngine
     public static class Resources
     {
         /// <summary>
-        /// The prefab that the host registered under path, else a blank placeholder named after
-        /// the path's last part.
+        /// The prefab that the host registered under path, else a blank sprite named after the
+        /// path's last part.
         /// </summary>
         public static Object Load(string path)
         {
             GameObject asset = new GameObject(path.Substring(path.LastIndexOf('/') + 1), false);
-            Engine.prefabs.TryGetValue(path, out asset.build);
+            if (!Engine.prefabs.TryGetValue(path, out asset.build)) asset.AddComponent<SpriteRenderer>();
             return asset;
         }
     }

@@ -38,6 +38,11 @@ namespace UnityEngine
         public static IEnumerable<GameObject> Objects { get { return objects; } }
 
         /// <summary>
+        /// How many scenes have been loaded, reloads too.
+        /// </summary>
+        public static int Loads { get; private set; }
+
+        /// <summary>
         /// Starts afresh: an empty world at time 0, PlayerPrefs read back from their file, and
         /// the scripts' static references to the old world forgotten.
         /// </summary>
@@ -53,6 +58,7 @@ namespace UnityEngine
             levels = new string[0];
             level = "";
             nextLevel = null;
+            Loads = 0;
             now = 0;
             frame = 0;
             PlayerPrefs.Load();
@@ -99,6 +105,7 @@ namespace UnityEngine
                 if (!Root(o).kept) Remove(o);
             GameObject[] kept = objects.ToArray();
             level = name;
+            Loads++;
             Action build;
             if (scenes.TryGetValue(name, out build)) build();
             foreach (GameObject o in kept) o.SendMessage("OnLevelWasLoaded");
