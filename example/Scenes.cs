@@ -17,15 +17,16 @@ public static class Scenes
         Engine.RegisterScene("GameMemory", GameMemory);
         Engine.RegisterScene("Achivments", Achivments);
         foreach (string kind in new[] { "Dog", "Cat", "Pig", "Cow", "Chicken", "Rabbit" })
+        {
             Engine.RegisterPrefab("Prefabs/" + kind, () => Animal<AnimalClick>(kind, true));
+            Engine.RegisterPrefab("Prefabs/" + kind + "Memory", () => Animal<AnimalClickMemory>(kind + "Memory", true));
+        }
         Engine.RegisterPrefab("Prefabs/ChickenHelp", () => Animal<ChikenClickHelp>("ChickenHelp", false));
         Engine.RegisterPrefab("Clock", Clock);
         Engine.RegisterPrefab("Clock_help", ClockHelp);
         Engine.RegisterPrefab("Seconds", () => Popup<Seconds>("Seconds"));
         Engine.RegisterPrefab("Money", () => Popup<Money>("Money"));
         Engine.RegisterPrefab("HelpGame", HelpGame);
-        foreach (string kind in new[] { "Dog", "Cat", "Pig", "Cow", "Chicken", "Rabbit" })
-            Engine.RegisterPrefab("Prefabs/" + kind + "Memory", () => Animal<AnimalClickMemory>(kind + "Memory", true));
         Engine.RegisterPrefab("MoneyMemory", () => Popup<Money>("MoneyMemory"));
         Engine.RegisterPrefab("MemoryHelp", MemoryHelp);
     }
