@@ -31,7 +31,7 @@ public static class Scenes
         Engine.RegisterPrefab("MemoryHelp", MemoryHelp);
     }
 
-    public static void Preloader()
+    static void Preloader()
     {
         new GameObject("Global").AddComponent<Global>();
         new GameObject("Download").AddComponent<Download>().seconds = 3;
@@ -46,7 +46,7 @@ public static class Scenes
         siteLock.mcamera.enabled = false;
     }
 
-    public static void Play()
+    static void Play()
     {
         new GameObject("Global").AddComponent<Global>();
         GameObject camera = new GameObject("Main Camera");
@@ -78,7 +78,7 @@ public static class Scenes
         arrow.colliderMemory = Menu<PlayBtnMemory>("PlayBtnMemory", 11.59f, 0, true, false).gameObject;
     }
 
-    public static void GameMemory()
+    static void GameMemory()
     {
         GameObject grayFon = Button("gray_fon", 0, 0, false, false);
         GameObject complete = Thing("DlgComplete", 0, 0, false);
@@ -128,14 +128,14 @@ public static class Scenes
         end.gameStar3 = Thing("Star3", 1, 1.5f, false);
     }
 
-    public static void Achivments()
+    static void Achivments()
     {
         new GameObject("Achivments").AddComponent<Achivments>();
         Menu<BtnBackAchiv>("BtnBackAchiv", -4, 3, true, true);
         Menu<RestoreHightScore>("RestoreHightScore", 4, 3, true, true);
     }
 
-    public static void Mode()
+    static void Mode()
     {
         new GameObject("Global").AddComponent<Global>();
 
@@ -159,7 +159,7 @@ public static class Scenes
         Add<ModeBtnBack>(Button("ModeBtnBack", -4, 3, true, true));
     }
 
-    public static void Game()
+    static void Game()
     {
         TextMesh score = Text("GameScore", -3, 3, "00000", true);
         TextMesh time = Text("GameTime", 3, 3, "01:04", true);
@@ -217,7 +217,7 @@ public static class Scenes
     /// <summary>
     /// An animal that jumps and booms, with the events that its clips send.
     /// </summary>
-    public static GameObject Animal<T>(string name, bool clickable) where T : MonoBehaviour
+    static GameObject Animal<T>(string name, bool clickable) where T : MonoBehaviour
     {
         GameObject animal = Button(name, 0, 0, true, clickable);
         animal.AddComponent<Animator>();
@@ -231,7 +231,7 @@ public static class Scenes
     /// <summary>
     /// A rising label whose clip ends with destroyObject.
     /// </summary>
-    public static GameObject Popup<T>(string name) where T : MonoBehaviour
+    static GameObject Popup<T>(string name) where T : MonoBehaviour
     {
         GameObject popup = Thing(name, 0, 0, true);
         popup.AddComponent<T>();
@@ -315,7 +315,7 @@ public static class Scenes
     /// <summary>
     /// A script with its sprites and sounds: blank placeholders named after their fields.
     /// </summary>
-    public static T Add<T>(GameObject target) where T : MonoBehaviour
+    static T Add<T>(GameObject target) where T : MonoBehaviour
     {
         T script = target.AddComponent<T>();
         foreach (FieldInfo field in typeof(T).GetFields())
