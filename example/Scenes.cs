@@ -29,6 +29,9 @@ public static class Scenes
         Engine.RegisterPrefab("HelpGame", HelpGame);
         Engine.RegisterPrefab("MoneyMemory", () => Popup<Money>("MoneyMemory"));
         Engine.RegisterPrefab("MemoryHelp", MemoryHelp);
+        foreach (string effect in new[] { "Flash", "Fireworks", "Watch", "Repeat", "Wrong",
+            "Exellent", "Nice", "Cool", "Beautiful", "Amazing", "Wonderful", "Great" })
+            Engine.RegisterPrefab(effect, () => Effect(effect));
     }
 
     static void Preloader()
@@ -237,6 +240,17 @@ public static class Scenes
         popup.AddComponent<T>();
         Clip.Add(popup, null, 1, "destroyObject");
         return popup;
+    }
+
+    /// <summary>
+    /// A flash, a firework, a prompt or a praise: its clip ends with DestroyObject, so it goes 2 s after it came.
+    /// </summary>
+    static GameObject Effect(string name)
+    {
+        GameObject effect = Thing(name, 0, 0, true);
+        effect.AddComponent<DeleteObject>();
+        Clip.Add(effect, null, 0.5f, "DestroyObject");
+        return effect;
     }
 
     static GameObject Clock()

@@ -31,8 +31,8 @@ public class MemoryTests
     {
         List<GameObject> jumped = new List<GameObject>();
         HashSet<GameObject> up = new HashSet<GameObject>();
-        int repeats = World.All("Repeat(Clone)").Length;
-        for (int frame = 0; frame < 2000 && World.All("Repeat(Clone)").Length == repeats; frame++)
+        GameObject[] before = World.All("Repeat(Clone)");
+        for (int frame = 0; frame < 2000 && World.All("Repeat(Clone)").All(before.Contains); frame++)
         {
             World.Frame();
             foreach (GameObject animal in Animals())
@@ -73,12 +73,13 @@ public class MemoryTests
         Engine.Run(0.1f);
         Assert.Equal("00100", Text("GameScore"));
         Assert.Single(World.All("Money(Clone)"));
-        Engine.Run(4.2f);
-
+        Engine.Run(1.5f);
         Assert.Equal(1, new[] { "Exellent", "Nice", "Cool", "Beautiful", "Amazing", "Wonderful", "Great" }
             .Sum(praise => World.All(praise + "(Clone)").Length));
+        Engine.Run(2.7f);
+
         Assert.Equal("2", Text("GameLevel"));
-        Assert.Equal(2, World.All("Watch(Clone)").Length);
+        Assert.Single(World.All("Watch(Clone)"));
         List<GameObject> second = Playback();
         Assert.Equal(2, second.Count);
         Assert.Same(first[0], second[0]);

@@ -5,14 +5,14 @@ using Xunit;
 public class PairsTests
 {
     /// <summary>
-    /// The Mode screen, a click on a mode and the Game scene's first frames: its first board.
+    /// The Mode screen, a click on a mode and the Game scene's first frame: its first board.
     /// </summary>
     static GameManager Enter(string button)
     {
         Engine.LoadScene("Mode");
         World.Frame();
         Assert.True(Engine.Click(World.Find(button)));
-        Engine.Run(0.06f);
+        Engine.Run(0.04f);
         return World.Find("GameManager").GetComponent<GameManager>();
     }
 
@@ -53,11 +53,12 @@ public class PairsTests
         GameManager manager = Enter("ModeBtnEasy");
         GameObject[] pair = Board().GroupBy(o => o.name).First().Take(2).ToArray();
 
-        Assert.Equal("01:06", Text("GameTime"));
         Assert.True(Engine.Click(pair[0]));
         Assert.True(Engine.Click(pair[1]));
         Assert.Equal("00010", Text("GameScore"));
-        Engine.Run(0.7f);
+        World.Frame();
+        Assert.Equal("01:06", Text("GameTime"));
+        Engine.Run(0.68f);
 
         Assert.Equal(2, Board().Length);
         Assert.Equal(2, manager.numberCyrAnimalsScene);

@@ -120,12 +120,7 @@ namespace UnityEngine
             frame++;
             now += deltaTime;
             Time.deltaTime = deltaTime;
-            foreach (MonoBehaviour script in Scripts())
-                if (Running(script) && !script.started)
-                {
-                    script.started = true;
-                    Call(script, "Start");
-                }
+            StartScripts();
             foreach (MonoBehaviour script in Scripts())
                 if (Running(script) && script.started) Call(script, "Update");
             foreach (Routine routine in routines.ToArray())
@@ -147,16 +142,31 @@ namespace UnityEngine
             for (int i = (int)Math.Round(seconds / deltaTime); i > 0; i--) Step(deltaTime);
         }
 
+        /// <summary>
+        /// Start for the scripts that have not started, at the head of a frame and so before its input.
+        /// </summary>
+        static void StartScripts()
+        {
+            foreach (MonoBehaviour script in Scripts())
+                if (Running(script) && !script.started)
+                {
+                    script.started = true;
+                    Call(script, "Start");
+                }
+        }
+
         public static bool Clickable(GameObject o)
         {
             return !o.destroyed && o.activeInHierarchy && o.collider2D != null && o.collider2D.enabled;
         }
 
         /// <summary>
-        /// OnMouseDown then OnMouseUp, if the object is active and its collider enabled.
+        /// OnMouseDown then OnMouseUp, if the object is active and its collider enabled: the next
+        /// frame's input, so the scripts that have not started get their Start first.
         /// </summary>
         public static bool Click(GameObject o)
         {
+            StartScripts();
             if (!Clickable(o)) return false;
             o.SendMessage("OnMouseDown");
             o.SendMessage("OnMouseUp");
@@ -165,6 +175,7 @@ namespace UnityEngine
 
         public static void Hover(GameObject o)
         {
+            StartScripts();
             if (!Clickable(o)) return;
             o.SendMessage("OnMouseEnter");
             o.SendMessage("OnMouseOver");
@@ -172,6 +183,7 @@ namespace UnityEngine
 
         public static void Leave(GameObject o)
         {
+            StartScripts();
             if (Clickable(o)) o.SendMessage("OnMouseExit");
         }
 
