@@ -24,14 +24,14 @@ public static class Scenes
         Engine.RegisterPrefab("Prefabs/ChickenHelp", () => Animal<ChikenClickHelp>("ChickenHelp", false));
         Engine.RegisterPrefab("Clock", Clock);
         Engine.RegisterPrefab("Clock_help", ClockHelp);
-        Engine.RegisterPrefab("Seconds", () => Popup<Seconds>("Seconds"));
-        Engine.RegisterPrefab("Money", () => Popup<Money>("Money"));
+        Engine.RegisterPrefab("Seconds", () => Popup<Seconds>("Seconds", 1, "destroyObject"));
+        Engine.RegisterPrefab("Money", () => Popup<Money>("Money", 1, "destroyObject"));
         Engine.RegisterPrefab("HelpGame", HelpGame);
-        Engine.RegisterPrefab("MoneyMemory", () => Popup<Money>("MoneyMemory"));
+        Engine.RegisterPrefab("MoneyMemory", () => Popup<Money>("MoneyMemory", 1, "destroyObject"));
         Engine.RegisterPrefab("MemoryHelp", MemoryHelp);
         foreach (string effect in new[] { "Flash", "Fireworks", "Watch", "Repeat", "Wrong",
             "Exellent", "Nice", "Cool", "Beautiful", "Amazing", "Wonderful", "Great" })
-            Engine.RegisterPrefab(effect, () => Effect(effect));
+            Engine.RegisterPrefab(effect, () => Popup<DeleteObject>(effect, 0.5f, "DestroyObject"));
     }
 
     static void Preloader()
@@ -232,25 +232,15 @@ public static class Scenes
     }
 
     /// <summary>
-    /// A rising label whose clip ends with destroyObject.
+    /// A rising label, or a flash, a firework, a prompt or a praise (these go 2 s after they came):
+    /// its clip ends with the event that removes it.
     /// </summary>
-    static GameObject Popup<T>(string name) where T : MonoBehaviour
+    static GameObject Popup<T>(string name, float length, string end) where T : MonoBehaviour
     {
         GameObject popup = Thing(name, 0, 0, true);
         popup.AddComponent<T>();
-        Clip.Add(popup, null, 1, "destroyObject");
+        Clip.Add(popup, null, length, end);
         return popup;
-    }
-
-    /// <summary>
-    /// A flash, a firework, a prompt or a praise: its clip ends with DestroyObject, so it goes 2 s after it came.
-    /// </summary>
-    static GameObject Effect(string name)
-    {
-        GameObject effect = Thing(name, 0, 0, true);
-        effect.AddComponent<DeleteObject>();
-        Clip.Add(effect, null, 0.5f, "DestroyObject");
-        return effect;
     }
 
     static GameObject Clock()
