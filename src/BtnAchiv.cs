@@ -2,7 +2,7 @@ using UnityEngine;
  
 public class BtnAchiv : MonoBehaviour
 {
-    void OnMouseUp()
+    void OnMouseUpAsButton()
     {
         // Off at once so a second click cannot load the scene twice.
         gameObject.collider2D.enabled = false;

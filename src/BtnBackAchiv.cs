@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class BtnBackAchiv : MonoBehaviour
 {
-    void OnMouseUp()
+    void OnMouseUpAsButton()
     {
         // Off at once so a second click cannot start a second scene load.
         gameObject.collider2D.enabled = false;

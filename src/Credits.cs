@@ -19,7 +19,7 @@ public class Credits : MonoBehaviour
     /// <summary>
     /// Hides the logo and shows the credits, and turns on the credits collider so it can be tapped.
     /// </summary>
-    void OnMouseUp()
+    void OnMouseUpAsButton()
     {
         Logo.GetComponent<SpriteRenderer>().enabled = false;
         Cred.GetComponent<SpriteRenderer>().enabled = true;

@@ -17,8 +17,8 @@ public class CreditsBack : MonoBehaviour {
 	
 	}
 	
-	void OnMouseUp(){
-		// Disabling the collider stops further clicks while hidden, since OnMouseUp needs a
+	void OnMouseUpAsButton(){
+		// Disabling the collider stops further clicks while hidden, since OnMouseUpAsButton needs a
 		// collider.
 		gameObject.collider2D.enabled = false;
 		gameObject.GetComponent<SpriteRenderer>().enabled = false;

@@ -36,7 +36,7 @@ public class GameBtnPause : MonoBehaviour {
 		spriteRender.sprite = BtnPress;										// Смена нормального состояния кнопки на нажатое
 	}
 
-	void OnMouseUp() {
+	void OnMouseUpAsButton() {
 		// Disabling its own collider prevents a second pause while the dialog is open.
 		gameObject.collider2D.enabled = false;								// Отключение возможности нажатия на кнопку
 		spriteRender.sprite = BtnActive;									// Смена нажатого состояния кнопки на активное

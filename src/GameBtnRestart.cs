@@ -33,7 +33,7 @@ public class GameBtnRestart : MonoBehaviour {
 		spriteRender.sprite = BtnPress;										// Смена нормального состояния кнопки на нажатое
 	}
 	
-	void OnMouseUp() {
+	void OnMouseUpAsButton() {
 		// Collider is turned off first so a second click cannot start another load before the
 		// scene changes.
 		gameObject.collider2D.enabled = false;								// Отключение возможности нажатия на кнопку

@@ -32,7 +32,7 @@ public class GameDlgBtnMain : MonoBehaviour {
 		spriteRender.sprite = BtnPress;										// Смена нормального состояния кнопки на нажатое
 	}
 	
-	void OnMouseUp() {
+	void OnMouseUpAsButton() {
 		// Disabled first so a repeated click cannot queue another scene load.
 		gameObject.collider2D.enabled = false;								// Отключение возможности нажатия на кнопку
 		spriteRender.sprite = BtnActive;									// Смена нажатого состояния кнопки на активное

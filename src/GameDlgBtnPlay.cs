@@ -39,7 +39,7 @@ public class GameDlgBtnPlay : MonoBehaviour {
 		spriteRender.sprite = BtnPress;										// Смена нормального состояния кнопки на нажатое
 	}
 	
-	void OnMouseUp() {
+	void OnMouseUpAsButton() {
 		gameObject.collider2D.enabled = false;								// Отключение возможности нажатия на кнопку
 		spriteRender.sprite = BtnActive;									// Смена нажатого состояния кнопки на активное
 

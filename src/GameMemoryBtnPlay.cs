@@ -52,7 +52,7 @@ public class GameMemoryBtnPlay : MonoBehaviour {
 		spriteRender.sprite = BtnPress;
 	}
 	
-	void OnMouseUp() {
+	void OnMouseUpAsButton() {
 		this.gameObject.collider2D.enabled = false;
 		spriteRender.sprite = BtnActive;
 

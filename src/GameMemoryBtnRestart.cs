@@ -38,7 +38,7 @@ public class GameMemoryBtnRestart : MonoBehaviour {
 		spriteRender.sprite = BtnPress;
 	}
 	
-	void OnMouseUp() {
+	void OnMouseUpAsButton() {
 		// Disabled so a second click cannot start another load.
 		this.gameObject.collider2D.enabled = false;
 		spriteRender.sprite = BtnActive;

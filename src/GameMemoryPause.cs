@@ -51,7 +51,7 @@ public class GameMemoryPause : MonoBehaviour {
 		}
 	}
 	
-	void OnMouseUp() {
+	void OnMouseUpAsButton() {
 		if (gameManager.GetComponent<GameManagerMemory>().blockDLG == false)
 		{
 			// The button stays disabled until the resume button re-enables it.

@@ -38,7 +38,7 @@ public class ModeBtnBack : MonoBehaviour {
 		spriteRender.sprite = BtnPress;
 	}
 	
-	void OnMouseUp() {
+	void OnMouseUpAsButton() {
 		this.gameObject.collider2D.enabled = false;
 		spriteRender.sprite = BtnActive;
 		

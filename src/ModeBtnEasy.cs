@@ -37,7 +37,7 @@ public class ModeBtnEasy : MonoBehaviour {
 		spriteRender.sprite = BtnPress;
 	}
 	
-	void OnMouseUp() {
+	void OnMouseUpAsButton() {
 		this.gameObject.collider2D.enabled = false;
 		spriteRender.sprite = BtnActive;
 

@@ -37,7 +37,7 @@ public class ModeBtnHard : MonoBehaviour {
 		spriteRender.sprite = BtnPress;
 	}
 	
-	void OnMouseUp() {
+	void OnMouseUpAsButton() {
 		// Disabled so a second click cannot start another load.
 		this.gameObject.collider2D.enabled = false;
 		spriteRender.sprite = BtnActive;

@@ -33,7 +33,7 @@ public class ModeBtnNormal : MonoBehaviour
         AudioSource.PlayClipAtPoint(BtnClick, Vector3.zero);
         spriteRender.sprite = BtnPress;
     }
-    void OnMouseUp()
+    void OnMouseUpAsButton()
     {
         // Disabling the collider before loading stops a second click from queuing another load.
         gameObject.collider2D.enabled = false;

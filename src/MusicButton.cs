@@ -80,7 +80,7 @@ public class MusicButton : MonoBehaviour
             spriteRender.sprite = BtnPressOff;
         }
     }
-    void OnMouseUp()
+    void OnMouseUpAsButton()
     {
         // The sprite is chosen from the state before the toggle below. changeButton then refreshes
         // it on the next frame, which overrides the hover sprite.

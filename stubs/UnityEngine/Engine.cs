@@ -161,8 +161,9 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// OnMouseDown then OnMouseUp, if the object is active and its collider enabled: the next
-        /// frame's input, so the scripts that have not started get their Start first.
+        /// OnMouseDown, OnMouseUp and OnMouseUpAsButton (released over it), if the object is active
+        /// and its collider enabled: the next frame's input, so the scripts that have not started
+        /// get their Start first.
         /// </summary>
         public static bool Click(GameObject o)
         {
@@ -170,6 +171,7 @@ namespace UnityEngine
             if (!Clickable(o)) return false;
             o.SendMessage("OnMouseDown");
             o.SendMessage("OnMouseUp");
+            o.SendMessage("OnMouseUpAsButton");
             return true;
         }
 
