@@ -6,9 +6,6 @@ using UnityEngine;
 /// </summary>
 public class AnimalMemoryHelp : MonoBehaviour
 {
-	public AnimalMemoryHelp()
-	{
-	}
     void Start()
     {
     

@@ -29,9 +29,6 @@ public class HandMemory : MonoBehaviour
     /// Expected order: the animals shown by jumpAnimal1, 2 and 3.
     /// </summary>
     public GameObject[] mas = new GameObject[3];
-	public HandMemory()
-	{
-	}
     void Start()
     {
         // Waits 1 s before the first jump so the opening caption can be read.

@@ -11,9 +11,6 @@ public class LoadingBar : MonoBehaviour
     private Vector3 originalScale;
     private float originalWidth;
 
-	public LoadingBar()
-	{
-	}
     // Use this for initialization
     void Start()
     {

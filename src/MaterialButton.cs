@@ -28,10 +28,6 @@ public class MaterialButton : MonoBehaviour
     public Material materialOnHover;
     private Material materialDefault;
 
-	public MaterialButton()
-	{
-	}
-
     // Use this for initialization
     public void Start()
     {

@@ -9,9 +9,6 @@ public class ModeBtnNormal : MonoBehaviour
     public Sprite BtnPress;
     public AudioClip BtnClick;
     private SpriteRenderer spriteRender;
-	public ModeBtnNormal()
-	{
-	}
     void Start()
     {
         spriteRender = gameObject.GetComponent<SpriteRenderer>();

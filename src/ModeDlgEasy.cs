@@ -9,9 +9,6 @@ public class ModeDlgEasy : MonoBehaviour
     private SpriteRenderer spriteRender;
     private int highScore;
     private string highScoreKeyY = "faHighScoreY";
-	public ModeDlgEasy()
-	{
-	}
     void Start()
     {
         spriteRender = gameObject.GetComponent<SpriteRenderer>();

@@ -13,9 +13,6 @@ public class ModeDlgHard : MonoBehaviour
     private int highScoreH;
     private string highScoreKeyN = "faHighScoreN";
     private string highScoreKeyH = "faHighScoreH";
-	public ModeDlgHard()
-	{
-	}
     void Start()
     {
         spriteRender = gameObject.GetComponent<SpriteRenderer>();

@@ -14,9 +14,6 @@ public class ModeDlgNormal : MonoBehaviour
     private int highScoreN;
     private string highScoreKeyY = "faHighScoreY";
     private string highScoreKeyN = "faHighScoreN";
-	public ModeDlgNormal()
-	{
-	}
     void Start()
     {
         spriteRender = gameObject.GetComponent<SpriteRenderer>();

@@ -6,9 +6,6 @@ using UnityEngine;
 /// </summary>
 public class Money : MonoBehaviour
 {
-	public Money()
-	{
-	}
     void Start()
     {
     

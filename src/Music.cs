@@ -9,9 +9,6 @@ public class Music : MonoBehaviour
     public AudioClip bluz;
     public bool audioOff;
     private bool audioPlay;
-	public Music()
-	{
-	}
     public static Music instance = null;
     void Start()
     {

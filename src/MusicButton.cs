@@ -20,9 +20,6 @@ public class MusicButton : MonoBehaviour
     /// so the first frame picks the right set.
     /// </summary>
     private bool changeButton = true;
-	public MusicButton()
-	{
-	}
     void Start()
     {
         spriteRender = gameObject.GetComponent<SpriteRenderer>();

@@ -7,9 +7,6 @@ using UnityEngine;
 /// </summary>
 public class PlayBtnMemory : MonoBehaviour
 {
-	public PlayBtnMemory()
-	{
-	}
     void Start()
     {
     

@@ -7,9 +7,6 @@ using UnityEngine;
 /// </summary>
 public class PlayBtnPlay : MonoBehaviour
 {
-	public PlayBtnPlay()
-	{
-	}
     void Start()
     {
     

@@ -7,9 +7,6 @@ using UnityEngine;
 /// </summary>
 public class PlayBtnSurvival : MonoBehaviour
 {
-	public PlayBtnSurvival()
-	{
-	}
     void Start()
     {
     

@@ -7,9 +7,6 @@ using UnityEngine;
 /// </summary>
 public class PlaySurvival : MonoBehaviour
 {
-	public PlaySurvival()
-	{
-	}
     void Start()
     {
     

@@ -10,9 +10,6 @@ public class Preloader : MonoBehaviour
     public LoadingBar loadingbar;
     public Transform bg;
 
-	public Preloader()
-	{
-	}
     void Update()
     {
         // Progress is a value from 0 to 1; the level can only be loaded at 1.

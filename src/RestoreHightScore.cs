@@ -6,9 +6,6 @@ using UnityEngine;
 /// </summary>
 public class RestoreHightScore : MonoBehaviour
 {
-	public RestoreHightScore()
-	{
-	}
     void Start()
     {
     

@@ -6,9 +6,6 @@ using UnityEngine;
 /// </summary>
 public class Seconds : MonoBehaviour
 {
-	public Seconds()
-	{
-	}
     void Start()
     {
     

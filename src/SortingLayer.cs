@@ -8,9 +8,6 @@ public class SortingLayer : MonoBehaviour
     // Устанавливаем тот же слой на любой объект
     public int sortingLayer;
 
-	public SortingLayer()
-	{
-	}
     // Use this for initialization
     void Start()
     {

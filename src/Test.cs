@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class Test : MonoBehaviour
 {
-	public Test()
-	{
-	}
     void Start()
     {
     

@@ -10,9 +10,6 @@ public class TimeCoundown : MonoBehaviour
     public GameObject dialogGrayFonPause;
     public GameObject dialogGameComplete;
     public bool timeCoundownPause;
-	public TimeCoundown()
-	{
-	}
     void Start()
     {
         tm = GetComponent<TextMesh>();
