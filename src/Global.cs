@@ -4,20 +4,20 @@ public class Global : MonoBehaviour {
 
 	public int numberTypeAnimalsScene = 6;
 	public bool firstScreen = true;
-	public static Global @global = null;
+	public static Global global = null;
 
 	void Start () {
 		
 		// A second copy loaded with a later scene destroys itself, so the first instance and its
 		// values are kept.
-		if (@global != null) 
+		if (global != null) 
 		{
 			Destroy (gameObject);
 			return;
 		}
 		else 
 		{
-			@global = this;
+			global = this;
 			DontDestroyOnLoad(gameObject);
 		}
 
