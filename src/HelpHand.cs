@@ -7,8 +7,8 @@ using System.Collections;
 /// </summary>
 public class HelpHand : MonoBehaviour {
 
-	GameObject cat1;
-	GameObject cat2;
+	GameObject chicken1;
+	GameObject chicken2;
 	public GameObject sprite1;
 	public GameObject sprite2;
 	public GameObject sprite3;
@@ -22,19 +22,19 @@ public class HelpHand : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		sprite1.renderer.enabled = true;
-		cat1 = (GameObject)Instantiate (Resources.Load ("Prefabs/ChickenHelp"), new Vector3 (-1.0019f, -0.8508395f, -10.5f), 
+		chicken1 = (GameObject)Instantiate (Resources.Load ("Prefabs/ChickenHelp"), new Vector3 (-1.0019f, -0.8508395f, -10.5f), 
 		                                Quaternion.Euler (new Vector3 (0, 0, 0)));
-		cat2 = (GameObject)Instantiate (Resources.Load ("Prefabs/ChickenHelp"), new Vector3 (0.9980802f, -0.8508395f, -10.5f), 
+		chicken2 = (GameObject)Instantiate (Resources.Load ("Prefabs/ChickenHelp"), new Vector3 (0.9980802f, -0.8508395f, -10.5f), 
 		                                Quaternion.Euler (new Vector3 (0, 0, 0)));
-		cat1.transform.parent = GameObject.Find ("Group").transform;
-		cat2.transform.parent = GameObject.Find ("Group").transform;
+		chicken1.transform.parent = GameObject.Find ("Group").transform;
+		chicken2.transform.parent = GameObject.Find ("Group").transform;
 		StartCoroutine (startWait ());
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		// Boom starts only after the second chicken is flipped and its jump animation has ended.
-		if (endChicken == false && cat2.GetComponent<Animator>().GetBool("Jump") == false && endHelp == true) {
+		if (endChicken == false && chicken2.GetComponent<Animator>().GetBool("Jump") == false && endHelp == true) {
 			// Cleared first so boom runs once.
 			endHelp = false;
 			boom ();
@@ -46,7 +46,7 @@ public class HelpHand : MonoBehaviour {
 		Instantiate (Resources.Load ("Flash"), new Vector3 (-1.06f, -0.53499f, -10.8f), 
 		             Quaternion.Euler (new Vector3 (0, 0, 0)));
 		
-		cat1.GetComponent<Animator>().SetBool("Jump", true);
+		chicken1.GetComponent<Animator>().SetBool("Jump", true);
 		sprite1.renderer.enabled = false;
 		sprite2.renderer.enabled = true;
 	}
@@ -55,7 +55,7 @@ public class HelpHand : MonoBehaviour {
 		audio.Play ();
 		Instantiate (Resources.Load ("Flash"), new Vector3 (0.91f, -0.48f, -10.8f), 
 		             Quaternion.Euler (new Vector3 (0, 0, 0)));
-		cat2.GetComponent<Animator>().SetBool("Jump", true);
+		chicken2.GetComponent<Animator>().SetBool("Jump", true);
 		endHelp = true;
 	}
 	
@@ -70,11 +70,11 @@ public class HelpHand : MonoBehaviour {
 	
 	void boom(){
 		endChicken = true;
-		cat1.GetComponent<Animator>().SetBool("Boom", true);
-		cat1.audio.Play ();
-		cat2.GetComponent<Animator>().SetBool("Boom", true);
+		chicken1.GetComponent<Animator>().SetBool("Boom", true);
+		chicken1.audio.Play ();
+		chicken2.GetComponent<Animator>().SetBool("Boom", true);
 		
-		clock1 = (GameObject)Instantiate (Resources.Load ("Clock_help"), new Vector3 (cat1.transform.position.x, cat2.transform.position.y, -11f), 
+		clock1 = (GameObject)Instantiate (Resources.Load ("Clock_help"), new Vector3 (chicken1.transform.position.x, chicken2.transform.position.y, -11f), 
 		                                  Quaternion.Euler (new Vector3 (0, 0, 0)));
 		sprite2.renderer.enabled = false;
 		sprite3.renderer.enabled = true;
