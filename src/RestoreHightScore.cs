@@ -12,14 +12,9 @@ public class RestoreHightScore : MonoBehaviour
     }
     void OnMouseDown()
     {
-        // The local names do not match the keys: "Y" is called normal, "N" hard and "H" survival,
-        // while the dialogs gate Y to N to H.
-        string highScoreKeyNormal = "faHighScoreY";
-        string highScoreKeyHard = "faHighScoreN";
-        string highScoreKeySurvival = "faHighScoreH";
-        PlayerPrefs.SetInt(highScoreKeyNormal, 0);
-        PlayerPrefs.SetInt(highScoreKeyHard, 0);
-        PlayerPrefs.SetInt(highScoreKeySurvival, 0);
+        PlayerPrefs.SetInt("faHighScoreY", 0);
+        PlayerPrefs.SetInt("faHighScoreN", 0);
+        PlayerPrefs.SetInt("faHighScoreH", 0);
         PlayerPrefs.SetInt("faHighScoreM", 0);
         
         // Achievement keys include fa131 to fa134 between fa13 and fa14; all of them must be
