@@ -113,18 +113,18 @@ public class GameManager : MonoBehaviour {
 			openAnimal[rand2] = save_true_id1;										// Сохранение
 		}
 		for (int i = 0; i < numberPosition; i++){									// Вывод животных на игровое поле
-			string path_defend;														// Определение имени животного									
+			string animalsName;														// Определение имени животного									
 			switch (openAnimal[i]){													// Выбор определенного имени животного по присвоенному номеру					
-			case 0: path_defend = "Prefabs/Dog"; 		break;						// 		Собака	
-			case 1: path_defend = "Prefabs/Cat"; 		break;						// 		Кошка
-			case 2: path_defend = "Prefabs/Pig"; 		break;						// 		Свинья
-			case 3: path_defend = "Prefabs/Cow"; 		break;						// 		Корова
-			case 4: path_defend = "Prefabs/Chicken"; 	break;						// 		Курица
-			case 5: path_defend = "Prefabs/Rabbit"; 	break;						// 		Кролик
-			default: path_defend = string.Empty;	break;							// 		Если определить имени невозможно
+			case 0: animalsName = "Prefabs/Dog"; 		break;						// 		Собака	
+			case 1: animalsName = "Prefabs/Cat"; 		break;						// 		Кошка
+			case 2: animalsName = "Prefabs/Pig"; 		break;						// 		Свинья
+			case 3: animalsName = "Prefabs/Cow"; 		break;						// 		Корова
+			case 4: animalsName = "Prefabs/Chicken"; 	break;						// 		Курица
+			case 5: animalsName = "Prefabs/Rabbit"; 	break;						// 		Кролик
+			default: animalsName = string.Empty;	break;							// 		Если определить имени невозможно
 			}
 			// Depth comes from y, so lower animals are drawn in front: y -0.85 gives z -7.085.
-			Instantiate (Resources.Load (path_defend), new Vector3 (
+			Instantiate (Resources.Load (animalsName), new Vector3 (
 				mainCoordGrid[i * 2], mainCoordGrid[i * 2 + 1], -7 + mainCoordGrid[i * 2 + 1] / 10), 
 			                                           Quaternion.Euler (new Vector3 (0, 0, 0)));	// Вывод животного
 		}
