@@ -26,8 +26,8 @@ public class ChikenClickHelp : MonoBehaviour
     {
         StartCoroutine("coroutineDestroy");
         // Placed at z = -12 with sorting order 0 so the coin shows in front of the help overlay.
-        GameObject t = (GameObject)Instantiate(Resources.Load("Money"), new Vector3(transform.position.x, transform.position.y + 0.8f, -12), Quaternion.Euler(new Vector3(0, 0, 0)));
-        t.renderer.sortingOrder = 0;
+        GameObject money = (GameObject)Instantiate(Resources.Load("Money"), new Vector3(transform.position.x, transform.position.y + 0.8f, -12), Quaternion.Euler(new Vector3(0, 0, 0)));
+        money.renderer.sortingOrder = 0;
     }
 
     IEnumerator coroutineDestroy()
