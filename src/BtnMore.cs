@@ -10,8 +10,7 @@ public class BtnMore : MonoBehaviour
     {
         // JavaScript run by the host page, which opens a new tab; it has no effect outside a
         // browser build.
-        string url = "window.open('http://gameportal.example/games-for-your-site', '_blank').focus()";
-        Application.ExternalEval(url);
+        Application.ExternalEval("window.open('http://gameportal.example/games-for-your-site', '_blank').focus()");
     }
 
     void Update()

@@ -15,7 +15,6 @@ public class BtnVideo : MonoBehaviour {
     void OnMouseDown()
     {
         // JavaScript run by the host page to open the video page in a new tab.
-        string url = "window.open('http://gameportal.example/funny-animals/#down-scroll', '_blank').focus()";
-        Application.ExternalEval(url);
+        Application.ExternalEval("window.open('http://gameportal.example/funny-animals/#down-scroll', '_blank').focus()");
     }
 }

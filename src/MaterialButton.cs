@@ -101,8 +101,7 @@ public class MaterialButton : MonoBehaviour
             // Escapes backslashes first and then quotes, so the URL cannot break out of the
             // single-quoted JS string.
             string escapedUrl = openUrl.Replace("\\", "\\\\").Replace("'", "\\'");
-            string open = "window.open('" + escapedUrl + "', '_blank').focus()";
-            Application.ExternalEval(open);
+            Application.ExternalEval("window.open('" + escapedUrl + "', '_blank').focus()");
         }
     }
 
