@@ -169,7 +169,7 @@ public class AnimalClick : MonoBehaviour
     }
 
     /// <summary>
-    /// Looks like an animation-event target; the Jump flag resets here when the clip ends.
+    /// Animation event: the Jump flag resets here when the clip ends.
     /// </summary>
     void endJumpAnim()
     {

@@ -226,8 +226,7 @@ public class GameManagerMemory : MonoBehaviour {
 
 				fillGameBoard = !fillGameBoard;
 
-				// numberAnimalsScene never changes from 14 in the shown code, so this branch is
-				// the one that runs each level.
+				// numberAnimalsScene stays 14, so this branch is the one that runs each level.
 				if (numberAnimalsScene == 14) {
 
 					cyrLevel = cyrLevel + 1;
